@@ -148,7 +148,7 @@ namespace CALTENIA
 		}
 
 		/// <summary>
-		/// Reloads the grid every time the form regains focus, so changes made in a VisitDetail
+		/// Reloads the grid every time the form is activated, so changes made in a VisitDetail
 		/// form show up on return.
 		/// </summary>
 		private void VisitList_GotFocus(object sender, System.EventArgs e)
@@ -289,7 +289,7 @@ namespace CALTENIA
 			this.Name = "VisitList";
 			this.Text = "Visits";
 			this.Load += new System.EventHandler(this.VisitList_Load);
-			this.GotFocus += new System.EventHandler(this.VisitList_GotFocus);
+			this.Activated += new System.EventHandler(this.VisitList_GotFocus);
 			this.ResumeLayout(false);
 
 		}

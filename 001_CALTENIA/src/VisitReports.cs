@@ -549,7 +549,7 @@ namespace CALTENIA
 
             // The report always goes to the fixed name VisitReport.html beside the executing
             // assembly, so each run replaces the previous report.
-            string reportFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)
+            string reportFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
                     + "\\VisitReport.html";
             if (File.Exists(reportFile))
                 File.Delete(reportFile);

@@ -67,8 +67,7 @@ namespace CALTENIA.DataLogic
                     strWhr = strWhr + " AND V.FacilityName like '%" + PVData.FacilityName.Trim().Replace("'", "''") + "%'";
                 }
 
-                // If StartDate is a non-nullable DateTime this test is always true, so the
-                // condition is always added.
+                // A date is null when its filter is off, and then no condition is added.
                 if (PVData.StartDate != null)
                 {
                     // The date is inserted in the current culture's string form, so the server

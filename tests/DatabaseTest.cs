@@ -1,0 +1,49 @@
+using System;
+using System.Reflection;
+using CALTENIA.Common;
+using CALTENIA.DataAccess;
+using Xunit;
+
+// The tests share one database, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CALTENIA.Tests
+{
+    /// <summary>
+    /// Empties the record and visit tables (the code lists stay) before each test, and reaches the
+    /// forms' controls and handlers as the designer wired them.
+    /// </summary>
+    public abstract class DatabaseTest
+    {
+        protected DatabaseTest()
+        {
+            DBConnection db = new DBConnection();
+            foreach (string table in new[] { "Sequence", "PersonalDetail", "Addresses", "OtherIDs", "VisitDetail",
+                "VisitPrescription", "VisitDoctorVoice", "VisitAdditionalInfo" })
+                db.ExecuteNonQuery("Delete from " + table);
+        }
+
+        protected static VisitData NewVisit(string doctor, string clinic, string type, DateTime date)
+        {
+            VisitData visit = new VisitData();
+            visit.PatientID = "P1";
+            visit.VisitDate = date;
+            visit.VisitType = type;
+            visit.ConsultantName = doctor;
+            visit.FacilityName = clinic;
+            visit.VisitDetail = "Seen by " + doctor;
+            return visit;
+        }
+
+        protected static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        protected static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+    }
+}
