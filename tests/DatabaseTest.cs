@@ -35,6 +35,17 @@ namespace CALTENIA.Tests
             return visit;
         }
 
+        /// <summary>
+        /// Adds one prescription, one dictation and one additional document to the visit.
+        /// </summary>
+        protected static VisitData WithRows(VisitData visit)
+        {
+            visit.Prescription.Add(new Prescription { Note = "daily", PrescriptionDocument = "/docs/rx 1.png" });
+            visit.DrVoice.Add(new DoctorVoice { Note = "call back", DoctorVoiceComment = "/docs/voice.wav" });
+            visit.AdditionalInfo.Add(new AdditionalInfo { Note = "x-ray", AdditionalInformationDocument = "/docs/xray.jpg" });
+            return visit;
+        }
+
         protected static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -95,17 +95,14 @@ namespace CALTENIA.Tests
         {
             VisitDataLogic logic = new VisitDataLogic();
             logic.AddVisit(NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10)));
-            VisitData visit = NewVisit("Dr Shaw", "City Clinic", "E", new DateTime(2026, 3, 5, 14, 30, 0));
-            visit.Prescription.Add(new Prescription { Note = "twice a day", PrescriptionDocument = "/docs/rx.png" });
-            visit.DrVoice.Add(new DoctorVoice { Note = "follow up", DoctorVoiceComment = "/docs/voice.wav" });
-            visit.AdditionalInfo.Add(new AdditionalInfo { Note = "x-ray", AdditionalInformationDocument = "/docs/xray.jpg" });
+            VisitData visit = WithRows(NewVisit("Dr Shaw", "City Clinic", "E", new DateTime(2026, 3, 5, 14, 30, 0)));
             logic.AddVisit(visit);
 
             Assert.Equal(2, visit.VisitNumber);
             Assert.Equal(new object[] { 2, new DateTime(2026, 3, 5, 14, 30, 0), "E", "Dr Shaw", "City Clinic", "Seen by Dr Shaw" },
                 SingleRow(logic.GetVisitHeader(visit)));
-            Assert.Equal(new object[] { "twice a day", "/docs/rx.png" }, SingleRow(logic.GetVisitPrescription(visit)));
-            Assert.Equal(new object[] { "follow up", "/docs/voice.wav" }, SingleRow(logic.GetVisitDrVoice(visit)));
+            Assert.Equal(new object[] { "daily", "/docs/rx 1.png" }, SingleRow(logic.GetVisitPrescription(visit)));
+            Assert.Equal(new object[] { "call back", "/docs/voice.wav" }, SingleRow(logic.GetVisitDrVoice(visit)));
             Assert.Equal(new object[] { "x-ray", "/docs/xray.jpg" }, SingleRow(logic.GetVisitAdditionalInfo(visit)));
         }
 
@@ -113,9 +110,7 @@ namespace CALTENIA.Tests
         public void EditVisit_SavesTheHeaderAndReplacesTheRows()
         {
             VisitDataLogic logic = new VisitDataLogic();
-            VisitData visit = NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10));
-            visit.Prescription.Add(new Prescription { Note = "old", PrescriptionDocument = "/docs/old.png" });
-            visit.DrVoice.Add(new DoctorVoice { Note = "old", DoctorVoiceComment = "/docs/old.wav" });
+            VisitData visit = WithRows(NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10)));
             logic.AddVisit(visit);
 
             visit.ConsultantName = "Dr Shaw";
@@ -137,10 +132,7 @@ namespace CALTENIA.Tests
         public void ViewVisit_LoadsTheVisitAndOkClosesWithoutSaving()
         {
             VisitDataLogic logic = new VisitDataLogic();
-            VisitData visit = NewVisit("Dr Shaw", "City Clinic", "S", new DateTime(2026, 3, 5, 14, 30, 0));
-            visit.Prescription.Add(new Prescription { Note = "twice a day", PrescriptionDocument = "/docs/rx.png" });
-            visit.DrVoice.Add(new DoctorVoice { Note = "follow up", DoctorVoiceComment = "/docs/voice.wav" });
-            visit.AdditionalInfo.Add(new AdditionalInfo { Note = "x-ray", AdditionalInformationDocument = "/docs/xray.jpg" });
+            VisitData visit = WithRows(NewVisit("Dr Shaw", "City Clinic", "S", new DateTime(2026, 3, 5, 14, 30, 0)));
             logic.AddVisit(visit);
 
             VisitDetail form = new VisitDetail(Constants.ACTION_VIEW, visit.VisitNumber);
@@ -149,7 +141,7 @@ namespace CALTENIA.Tests
             Assert.Equal(new DateTime(2026, 3, 5, 14, 30, 0), Field<DateTimePicker>(form, "dtpVisitDate").Value);
             Assert.Equal("S", Field<ComboBox>(form, "cboVisitType").SelectedValue);
             Assert.Equal("Seen by Dr Shaw", Field<TextBox>(form, "txtVisitDetail").Text);
-            Assert.Equal("/docs/rx.png", ((DataTable)Field<DataGrid>(form, "dgPrescription").DataSource).Rows[0][2]);
+            Assert.Equal("/docs/rx 1.png", ((DataTable)Field<DataGrid>(form, "dgPrescription").DataSource).Rows[0][2]);
             Assert.Equal("/docs/voice.wav", ((DataTable)Field<DataGrid>(form, "dgDrVoice").DataSource).Rows[0][2]);
             Assert.Equal("/docs/xray.jpg", ((DataTable)Field<DataGrid>(form, "dgAdditionalInfo").DataSource).Rows[0][2]);
 
@@ -166,10 +158,7 @@ namespace CALTENIA.Tests
             VisitData kept = NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10));
             kept.Prescription.Add(new Prescription { Note = "", PrescriptionDocument = "/docs/kept.png" });
             logic.AddVisit(kept);
-            VisitData visit = NewVisit("Dr Shaw", "City Clinic", "E", new DateTime(2026, 3, 5));
-            visit.Prescription.Add(new Prescription { Note = "", PrescriptionDocument = "/docs/rx.png" });
-            visit.DrVoice.Add(new DoctorVoice { Note = "", DoctorVoiceComment = "/docs/voice.wav" });
-            visit.AdditionalInfo.Add(new AdditionalInfo { Note = "", AdditionalInformationDocument = "/docs/xray.jpg" });
+            VisitData visit = WithRows(NewVisit("Dr Shaw", "City Clinic", "E", new DateTime(2026, 3, 5)));
             logic.AddVisit(visit);
 
             logic.DeleteVisit(visit);
@@ -186,11 +175,7 @@ namespace CALTENIA.Tests
         public void HistoryReport_WritesTheDoctorsVisitsWithFileLinksAndOpensTheViewer()
         {
             VisitDataLogic logic = new VisitDataLogic();
-            VisitData visit = NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10));
-            visit.Prescription.Add(new Prescription { Note = "daily", PrescriptionDocument = "/docs/rx 1.png" });
-            visit.DrVoice.Add(new DoctorVoice { Note = "call back", DoctorVoiceComment = "/docs/voice.wav" });
-            visit.AdditionalInfo.Add(new AdditionalInfo { Note = "x-ray", AdditionalInformationDocument = "/docs/xray.jpg" });
-            logic.AddVisit(visit);
+            logic.AddVisit(WithRows(NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10))));
             logic.AddVisit(NewVisit("Dr Shaw", "City Clinic", "E", new DateTime(2026, 3, 5)));
             string reportFile = Path.Combine(Path.GetDirectoryName(typeof(VisitReports).Assembly.Location), "VisitReport.html");
             File.Delete(reportFile);
@@ -219,12 +204,10 @@ namespace CALTENIA.Tests
         public void VisitReport_ReturnsARowPerCombinationOfAVisitsRows()
         {
             VisitDataLogic logic = new VisitDataLogic();
-            VisitData visit = NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10));
-            visit.Prescription.Add(new Prescription { Note = "a", PrescriptionDocument = "/docs/rx1.png" });
+            VisitData visit = WithRows(NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10)));
             visit.Prescription.Add(new Prescription { Note = "b", PrescriptionDocument = "/docs/rx2.png" });
-            for (int i = 1; i <= 3; i++)
+            for (int i = 2; i <= 3; i++)
                 visit.DrVoice.Add(new DoctorVoice { Note = "v", DoctorVoiceComment = "/docs/voice" + i + ".wav" });
-            visit.AdditionalInfo.Add(new AdditionalInfo { Note = "x-ray", AdditionalInformationDocument = "/docs/xray.jpg" });
             logic.AddVisit(visit);
             logic.AddVisit(NewVisit("Dr Shaw", "City Clinic", "E", new DateTime(2026, 3, 5)));
             ReportsDataLogic reports = new ReportsDataLogic();
