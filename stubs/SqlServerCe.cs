@@ -8,9 +8,14 @@ using Npgsql;
 
 namespace System.Data.SqlServerCe
 {
+    /// <summary>
+    /// A compact database is a file and holds no server: an open connection here takes a pooled
+    /// server connection only while one of its statements runs, so connections left open cost none.
+    /// </summary>
     public class SqlCeConnection
     {
-        internal readonly NpgsqlConnection Connection;
+        readonly string serverConnectionString;
+        ConnectionState state = ConnectionState.Closed;
 
         public SqlCeConnection(string connectionString)
         {
@@ -23,52 +28,69 @@ namespace System.Data.SqlServerCe
             server.Port = int.Parse(Environment.GetEnvironmentVariable("PGPORT") ?? "5432");
             server.Username = Environment.GetEnvironmentVariable("PGUSER") ?? Environment.UserName;
             server.Database = Path.GetFileNameWithoutExtension(file);
-            Connection = new NpgsqlConnection(server.ConnectionString);
+            serverConnectionString = server.ConnectionString;
         }
 
         public ConnectionState State
         {
-            get { return Connection.State; }
+            get { return state; }
         }
 
         public void Open()
         {
-            Connection.Open();
+            state = ConnectionState.Open;
         }
 
         public void Close()
         {
-            Connection.Close();
+            state = ConnectionState.Closed;
+        }
+
+        internal NpgsqlConnection OpenServer()
+        {
+            if (state != ConnectionState.Open)
+                throw new InvalidOperationException("The connection is not open.");
+            NpgsqlConnection server = new NpgsqlConnection(serverConnectionString);
+            server.Open();
+            return server;
         }
     }
 
     public class SqlCeCommand
     {
-        readonly NpgsqlCommand command;
+        readonly string commandText;
+        readonly SqlCeConnection connection;
 
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
-            command = new NpgsqlCommand(commandText, connection.Connection);
+            this.commandText = commandText;
+            this.connection = connection;
         }
 
         public int ExecuteNonQuery()
         {
-            return command.ExecuteNonQuery();
+            using (NpgsqlConnection server = connection.OpenServer())
+            using (NpgsqlCommand command = new NpgsqlCommand(commandText, server))
+                return command.ExecuteNonQuery();
         }
     }
 
     public class SqlCeDataAdapter
     {
-        readonly NpgsqlDataAdapter adapter;
+        readonly string selectCommandText;
+        readonly SqlCeConnection connection;
 
         public SqlCeDataAdapter(string selectCommandText, SqlCeConnection connection)
         {
-            adapter = new NpgsqlDataAdapter(selectCommandText, connection.Connection);
+            this.selectCommandText = selectCommandText;
+            this.connection = connection;
         }
 
         public int Fill(DataSet dataSet)
         {
-            return adapter.Fill(dataSet);
+            using (NpgsqlConnection server = connection.OpenServer())
+            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(selectCommandText, server))
+                return adapter.Fill(dataSet);
         }
     }
 }
