@@ -342,6 +342,7 @@ namespace CALTENIA
 			// 
 			this.cboNationality.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
+			this.cboNationality.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboNationality.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.cboNationality.Location = new System.Drawing.Point(82, 159);
 			this.cboNationality.Name = "cboNationality";
@@ -374,6 +375,7 @@ namespace CALTENIA
 			// 
 			this.cboMartialStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
+			this.cboMartialStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboMartialStatus.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.cboMartialStatus.Location = new System.Drawing.Point(82, 92);
 			this.cboMartialStatus.Name = "cboMartialStatus";
@@ -385,6 +387,7 @@ namespace CALTENIA
 			this.cboGender.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.cboGender.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.cboGender.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboGender.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.cboGender.Location = new System.Drawing.Point(82, 69);
 			this.cboGender.Name = "cboGender";
@@ -588,6 +591,7 @@ namespace CALTENIA
 			this.cboAddressType.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.cboAddressType.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.cboAddressType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboAddressType.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.cboAddressType.Location = new System.Drawing.Point(84, 3);
 			this.cboAddressType.Name = "cboAddressType";
