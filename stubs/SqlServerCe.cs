@@ -10,7 +10,8 @@ namespace System.Data.SqlServerCe
 {
     /// <summary>
     /// A compact database is a file and holds no server: an open connection here takes a pooled
-    /// server connection only while one of its statements runs, so connections left open cost none.
+    /// server connection only while one of its statements or transactions runs, so connections left
+    /// open cost none.
     /// </summary>
     public class SqlCeConnection
     {
@@ -46,6 +47,11 @@ namespace System.Data.SqlServerCe
             state = ConnectionState.Closed;
         }
 
+        public SqlCeTransaction BeginTransaction()
+        {
+            return new SqlCeTransaction(OpenServer());
+        }
+
         internal NpgsqlConnection OpenServer()
         {
             if (state != ConnectionState.Open)
@@ -56,7 +62,38 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    public class SqlCeCommand
+    /// <summary>
+    /// Holds one server connection, in a server transaction, from BeginTransaction until Commit or
+    /// Rollback; the commands given it run on that connection.
+    /// </summary>
+    public class SqlCeTransaction
+    {
+        internal readonly NpgsqlConnection Server;
+        readonly NpgsqlTransaction transaction;
+
+        internal SqlCeTransaction(NpgsqlConnection server)
+        {
+            Server = server;
+            transaction = server.BeginTransaction();
+        }
+
+        public void Commit()
+        {
+            using (Server)
+                transaction.Commit();
+        }
+
+        public void Rollback()
+        {
+            using (Server)
+                transaction.Rollback();
+        }
+    }
+
+    /// <summary>
+    /// Holds a server connection only inside ExecuteNonQuery, so Dispose has nothing to release.
+    /// </summary>
+    public class SqlCeCommand : IDisposable
     {
         readonly string commandText;
         readonly SqlCeConnection connection;
@@ -67,15 +104,27 @@ namespace System.Data.SqlServerCe
             this.connection = connection;
         }
 
+        public SqlCeTransaction Transaction { get; set; }
+
         public int ExecuteNonQuery()
         {
+            if (Transaction != null)
+                using (NpgsqlCommand command = new NpgsqlCommand(commandText, Transaction.Server))
+                    return command.ExecuteNonQuery();
             using (NpgsqlConnection server = connection.OpenServer())
             using (NpgsqlCommand command = new NpgsqlCommand(commandText, server))
                 return command.ExecuteNonQuery();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class SqlCeDataAdapter
+    /// <summary>
+    /// Holds a server connection only inside Fill, so Dispose has nothing to release.
+    /// </summary>
+    public class SqlCeDataAdapter : IDisposable
     {
         readonly string selectCommandText;
         readonly SqlCeConnection connection;
@@ -91,6 +140,10 @@ namespace System.Data.SqlServerCe
             using (NpgsqlConnection server = connection.OpenServer())
             using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(selectCommandText, server))
                 return adapter.Fill(dataSet);
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using CALTENIA.Common;
 using CALTENIA.DataAccess;
 using Xunit;
@@ -44,6 +46,23 @@ namespace CALTENIA.Tests
             visit.DrVoice.Add(new DoctorVoice { Note = "call back", DoctorVoiceComment = "/docs/voice.wav" });
             visit.AdditionalInfo.Add(new AdditionalInfo { Note = "x-ray", AdditionalInformationDocument = "/docs/xray.jpg" });
             return visit;
+        }
+
+        /// <summary>
+        /// Runs body with the named culture as the current one, as on a machine set to it.
+        /// </summary>
+        protected static void InCulture(string name, Action body)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         protected static T Field<T>(object form, string name)

@@ -45,9 +45,15 @@ namespace CALTENIA.Tests
                 State = "ON", Zip = "K1A", Country = "Canada", Fax = "", Phone = "555" });
             person.OtherIDs.Add(new IDs { Hospital = "General", HospitalID = "G-17" });
             PersonalDetailLogic logic = new PersonalDetailLogic();
-            logic.UpdateDetail(person);
-            // A second save replaces the first rather than adding to it.
-            logic.UpdateDetail(person);
+            InCulture("en-GB", () =>
+            {
+                logic.UpdateDetail(person);
+                // A second save replaces the first rather than adding to it.
+                logic.UpdateDetail(person);
+            });
+            // A save that fails part way, here on an address without its street, keeps the record saved before.
+            person.Addresses.Add(new Address { AddressType = "O" });
+            Assert.IsType<NullReferenceException>(Assert.Throws<Exception>(() => logic.UpdateDetail(person)).InnerException);
 
             using (PersonalDetail form = new PersonalDetail())
             {

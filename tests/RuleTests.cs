@@ -56,6 +56,38 @@ namespace CALTENIA.Tests
             Assert.Equal(new[] { 3, 1 }, found(new VisitReportData { DrName = "GREY" }));
             Assert.Equal(new[] { 3, 2 }, found(new VisitReportData { FacilityName = "city" }));
             Assert.Equal(new[] { 2 }, found(new VisitReportData { VisitType = "E" }));
+            Assert.Equal(new[] { 3, 2, 1 }, found(new VisitReportData { StartDate = default(DateTime), EndDate = default(DateTime) }));
+        }
+
+        [Fact]
+        public void Dates_AreStoredAndFilteredAlikeUnderADayFirstCulture()
+        {
+            InCulture("en-GB", () =>
+            {
+                VisitDataLogic logic = new VisitDataLogic();
+                VisitData visit = NewVisit("Dr Grey", "General", "R", new DateTime(2026, 3, 13));
+                logic.AddVisit(visit);
+                Assert.Equal(new DateTime(2026, 3, 13), logic.GetVisitHeader(visit).Rows[0]["VisitDate"]);
+                visit.VisitDate = new DateTime(2026, 3, 17);
+                logic.UpdateVisitDetail(visit);
+                VisitReportData filter = new VisitReportData { StartDate = new DateTime(2026, 3, 14), EndDate = new DateTime(2026, 3, 18) };
+                Assert.Equal(1, new ReportsDataLogic().VisitReportHeader(filter).Rows.Count);
+                Assert.Equal(1, new ReportsDataLogic().VisitReport(filter).Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void FailuresOutsideTheDatabase_ReachTheCallerWithTheirCause()
+        {
+            VisitData visit = NewVisit("Dr Grey", "General", "R", new DateTime(2026, 1, 10));
+            visit.Prescription.Add(new Prescription { PrescriptionDocument = "/docs/rx.png" });
+            Action[] calls = {
+                () => new CommonDataLogic().GetMasterTable(null),
+                () => new VisitDataLogic().AddVisit(visit),
+                () => new ReportsDataLogic().VisitReport(new VisitReportData { DrName = null })
+            };
+            foreach (Action call in calls)
+                Assert.IsType<NullReferenceException>(Assert.Throws<Exception>(call).InnerException);
         }
 
         [Fact]

@@ -13,6 +13,7 @@ namespace CALTENIA.DataAccess
     {
                 //local properties
         SqlCeConnection conn;                
+        SqlCeTransaction trans;
         string connectionString = string.Empty;
         string appPath = string.Empty;
 
@@ -70,9 +71,11 @@ namespace CALTENIA.DataAccess
                 //connect to the database
                 Connect();
                 //setup a data adpater
-                SqlCeDataAdapter cmd = new SqlCeDataAdapter(sSql, conn);
-                //fill the dataset
-                cmd.Fill(ds);
+                using (SqlCeDataAdapter cmd = new SqlCeDataAdapter(sSql, conn))
+                {
+                    //fill the dataset
+                    cmd.Fill(ds);
+                }
                 //check if data is there
                 if (ds.Tables.Count > 0)
                 {
@@ -101,15 +104,48 @@ namespace CALTENIA.DataAccess
                 //connect to the database
                 Connect();
                 //setup command
-                SqlCeCommand cmd = new SqlCeCommand(sSql, conn);
-                // The connection is left open here, so the next Connect reuses it.
-                result = cmd.ExecuteNonQuery();
+                using (SqlCeCommand cmd = new SqlCeCommand(sSql, conn))
+                {
+                    // Between BeginTransaction and its commit or rollback, the command runs in
+                    // that transaction.
+                    cmd.Transaction = trans;
+                    // The connection is left open here, so the next Connect reuses it.
+                    result = cmd.ExecuteNonQuery();
+                }
             }
             catch (Exception ex)
             {
                 throw new Exception("DBConnection", ex);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Starts a transaction for the ExecuteNonQuery calls that follow. No query may run on this
+        /// object before CommitTransaction or RollbackTransaction, since a query closes the connection.
+        /// </summary>
+        public void BeginTransaction()
+        {
+            Connect();
+            trans = conn.BeginTransaction();
+        }
+
+        public void CommitTransaction()
+        {
+            trans.Commit();
+            trans = null;
+        }
+
+        /// <summary>
+        /// Undoes the statements since BeginTransaction; does nothing when no transaction is open.
+        /// </summary>
+        public void RollbackTransaction()
+        {
+            if (trans != null)
+            {
+                trans.Rollback();
+                trans = null;
+            }
         }
     }
 }

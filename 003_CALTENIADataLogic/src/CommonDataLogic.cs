@@ -36,7 +36,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -59,7 +59,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return value;
         }
@@ -99,7 +99,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return keyNumber;
         }

@@ -24,7 +24,7 @@ namespace CALTENIA.DataLogic
         #region  Public Methods
         /// <summary>
         /// Replaces all personal data: every row in the three tables is deleted, then the given
-        /// record is inserted.
+        /// record is inserted, in one transaction.
         /// </summary>
         public void UpdateDetail(PersonalData PID)
         {
@@ -33,10 +33,10 @@ namespace CALTENIA.DataLogic
                 string strQuery = string.Empty;
                 int rValue = 0;
 
+                // If a later insert fails, the deletes are rolled back with it.
+                dbCon.BeginTransaction();
                 //Delete Existing records
                 strQuery = "Delete from Addresses";
-                // There is no transaction; if a later insert fails, the old data is already
-                // deleted.
                 rValue = dbCon.ExecuteNonQuery(strQuery);
                 strQuery = "Delete from OtherIDs";
                 rValue = dbCon.ExecuteNonQuery(strQuery);
@@ -47,8 +47,8 @@ namespace CALTENIA.DataLogic
                 strQuery = "Insert into PersonalDetail Values(";
                 strQuery = strQuery + "'" + EscapeLiteral(PID.PatientID) + "', ";
                 strQuery = strQuery + "'" + commonLogic.replaceInjectionString(PID.Name) + "', ";
-                // The date of birth goes in as the current culture's text form.
-                strQuery = strQuery + "'" + PID.DOB + "', ";
+                // Dates go in as ISO 8601 text ("s"), which reads the same in every culture.
+                strQuery = strQuery + "'" + PID.DOB.ToString("s") + "', ";
                 strQuery = strQuery + "'" + EscapeLiteral(PID.Gender) + "', ";
                 strQuery = strQuery + "'" + EscapeLiteral(PID.MartialStatus) + "', ";
                 // Fields passed through replaceInjectionString are stored with ';' and '--'
@@ -63,8 +63,8 @@ namespace CALTENIA.DataLogic
                 strQuery = strQuery + "'" + commonLogic.replaceInjectionString(PID.PrimaryLanguage) + "', ";
                 // The same timestamp text is written to the last two columns, which are assumed to
                 // be created and updated times.
-                strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                 strQuery += ")";
                 rValue = dbCon.ExecuteNonQuery(strQuery);
 
@@ -83,8 +83,8 @@ namespace CALTENIA.DataLogic
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(Add.Country) + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(Add.Fax) + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(Add.Phone) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
@@ -97,15 +97,17 @@ namespace CALTENIA.DataLogic
                     // The IDs row is keyed by the patient ID of the personal record, not by a
                     // value on Id.
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(Id.HospitalID) + "',";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
+                dbCon.CommitTransaction();
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                dbCon.RollbackTransaction();
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
         }
 
@@ -141,7 +143,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return pDetail;
         }
@@ -157,7 +159,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -180,7 +182,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }

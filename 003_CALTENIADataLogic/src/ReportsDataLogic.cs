@@ -70,13 +70,13 @@ namespace CALTENIA.DataLogic
                 // A date is null when its filter is off, and then no condition is added.
                 if (PVData.StartDate != null)
                 {
-                    // The date is inserted in the current culture's string form, so the server
-                    // must parse that format.
-                    strWhr = strWhr + " AND V.VisitDate >='" + PVData.StartDate + "'";
+                    // The date is inserted in ISO 8601 form ("s"), which reads the same in every
+                    // culture.
+                    strWhr = strWhr + " AND V.VisitDate >='" + PVData.StartDate.Value.ToString("s") + "'";
                 }
                 if (PVData.EndDate != null)
                 {
-                    strWhr = strWhr + " AND V.VisitDate <='" + PVData.EndDate + "'";
+                    strWhr = strWhr + " AND V.VisitDate <='" + PVData.EndDate.Value.ToString("s") + "'";
                 }
 
                 // Each filter starts with AND, so "Where 1=1" lets them be appended without
@@ -92,9 +92,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                // Ex.InnerException is null for many exceptions, in which case this line itself
-                // throws a NullReferenceException.
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -129,15 +127,14 @@ namespace CALTENIA.DataLogic
                     strWhr = strWhr + " AND V.FacilityName like '%" + PVData.FacilityName.Trim().Replace("'", "''") + "%'";
                 }
 
-                // The compared text is what a default DateTime prints as under a short-date
-                // culture; the date filter is skipped only when ToString yields exactly that text.
-                if (PVData.StartDate != null && !PVData.StartDate.ToString().Equals("1/1/01 12:00:00 AM"))
+                // A date left at the default DateTime adds no filter, as a null one does.
+                if (PVData.StartDate != null && PVData.StartDate != default(DateTime))
                 {
-                    strWhr = strWhr + " AND V.VisitDate >='" + PVData.StartDate + "'";
+                    strWhr = strWhr + " AND V.VisitDate >='" + PVData.StartDate.Value.ToString("s") + "'";
                 }
-                if (PVData.EndDate != null && !PVData.EndDate.ToString().Equals("1/1/01 12:00:00 AM"))
+                if (PVData.EndDate != null && PVData.EndDate != default(DateTime))
                 {
-                    strWhr = strWhr + " AND V.VisitDate <='" + PVData.EndDate + "'";
+                    strWhr = strWhr + " AND V.VisitDate <='" + PVData.EndDate.Value.ToString("s") + "'";
                 }
 
                 if (!PVData.VisitType.Trim().Equals(String.Empty))
@@ -158,7 +155,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }

@@ -38,7 +38,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -57,7 +57,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -73,7 +73,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -93,7 +93,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -109,7 +109,7 @@ namespace CALTENIA.DataLogic
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
             return dt;
         }
@@ -123,18 +123,21 @@ namespace CALTENIA.DataLogic
             int rValue = -1;
             try
             {
+                // The header and its rows are saved in one transaction, so a failure saves none.
+                dbCon.BeginTransaction();
                 //Insert In VisitDetail
                 PV.VisitNumber = commonLogic.KeyNumber("VISIT");
                 strQuery = "Insert into VisitDetail Values(";
                 strQuery = strQuery + "'" + EscapeLiteral(PV.PatientID) + "', ";
                 strQuery = strQuery + "'" + PV.VisitNumber + "', ";
-                strQuery = strQuery + "'" + PV.VisitDate + "', ";
+                // The date goes in as ISO 8601 text ("s"), which reads the same in every culture.
+                strQuery = strQuery + "'" + PV.VisitDate.ToString("s") + "', ";
                 strQuery = strQuery + "'" + EscapeLiteral(PV.VisitType) + "', ";
                 strQuery = strQuery + "'" + commonLogic.replaceInjectionString(PV.ConsultantName) + "', ";
                 strQuery = strQuery + "'" + commonLogic.replaceInjectionString(PV.FacilityName) + "', ";
                 strQuery = strQuery + "'" + commonLogic.replaceInjectionString(PV.VisitDetail) + "',";
-                strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                 strQuery += ")";
                 rValue = dbCon.ExecuteNonQuery(strQuery);
 
@@ -148,8 +151,8 @@ namespace CALTENIA.DataLogic
                     // Document values go through EscapeLiteral, so their text keeps ';' and '--'
                     // unchanged.
                     strQuery = strQuery + "'" + EscapeLiteral(p.PrescriptionDocument) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
@@ -164,8 +167,8 @@ namespace CALTENIA.DataLogic
                     // the note before the document; the order follows each table's columns.
                     strQuery = strQuery + "'" + EscapeLiteral(d.DoctorVoiceComment) + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(d.Note) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
@@ -178,21 +181,23 @@ namespace CALTENIA.DataLogic
                     strQuery = strQuery + "'" + commonLogic.KeyNumber("VISITADDITION") + "', ";
                     strQuery = strQuery + "'" + EscapeLiteral(ai.AdditionalInformationDocument) + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(ai.Note) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
+                dbCon.CommitTransaction();
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                dbCon.RollbackTransaction();
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
         }
 
         /// <summary>
-        /// Overwrites the visit header and replaces all child rows with those in PV; there is no
-        /// transaction, so a failure can leave children deleted.
+        /// Overwrites the visit header and replaces all child rows with those in PV, in one
+        /// transaction, so a failure leaves the visit as it was.
         /// </summary>
         public void UpdateVisitDetail(VisitData PV)
         {
@@ -200,14 +205,15 @@ namespace CALTENIA.DataLogic
             int rValue = -1;
             try
             {
+                dbCon.BeginTransaction();
                 //Update VisitDetail
                 strQuery = "Update VisitDetail Set ";
-                strQuery = strQuery + "VisitDate = '" + PV.VisitDate + "', ";
+                strQuery = strQuery + "VisitDate = '" + PV.VisitDate.ToString("s") + "', ";
                 strQuery = strQuery + "VisitType = '" + EscapeLiteral(PV.VisitType) + "', ";
                 strQuery = strQuery + "ConsultantName = '" + commonLogic.replaceInjectionString(PV.ConsultantName) + "', ";
                 strQuery = strQuery + "FacilityName = '" + commonLogic.replaceInjectionString(PV.FacilityName) + "', ";
                 strQuery = strQuery + "VisitDetail = '" + commonLogic.replaceInjectionString(PV.VisitDetail) + "', ";
-                strQuery = strQuery + "UpdatedOn= '" + DateTime.Now.ToString() + "' ";
+                strQuery = strQuery + "UpdatedOn= '" + DateTime.Now.ToString("s") + "' ";
                 strQuery = strQuery + "Where VisitNumber = '" + PV.VisitNumber.ToString() + "' ";
                 rValue = dbCon.ExecuteNonQuery(strQuery);
 
@@ -222,8 +228,8 @@ namespace CALTENIA.DataLogic
                     strQuery = strQuery + "'" + commonLogic.KeyNumber("VISITPRES") + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(p.Note) + "', ";
                     strQuery = strQuery + "'" + EscapeLiteral(p.PrescriptionDocument) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
@@ -239,8 +245,8 @@ namespace CALTENIA.DataLogic
                     strQuery = strQuery + "'" + commonLogic.KeyNumber("VISITDRVOICE") + "', ";
                     strQuery = strQuery + "'" + EscapeLiteral(d.DoctorVoiceComment) + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(d.Note) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
@@ -256,21 +262,23 @@ namespace CALTENIA.DataLogic
                     strQuery = strQuery + "'" + commonLogic.KeyNumber("VISITADDITION") + "', ";
                     strQuery = strQuery + "'" + EscapeLiteral(ai.AdditionalInformationDocument) + "', ";
                     strQuery = strQuery + "'" + commonLogic.replaceInjectionString(ai.Note) + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "', ";
-                    strQuery = strQuery + "'" + DateTime.Now.ToString() + "'";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "', ";
+                    strQuery = strQuery + "'" + DateTime.Now.ToString("s") + "'";
                     strQuery += ")";
                     rValue = dbCon.ExecuteNonQuery(strQuery);
                 }
+                dbCon.CommitTransaction();
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                dbCon.RollbackTransaction();
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
         }
 
         /// <summary>
-        /// Removes the visit header first and then its children; each statement runs on its own, so
-        /// a failure part way leaves orphan rows.
+        /// Removes the visit header first and then its children, in one transaction, so a failure
+        /// part way removes nothing.
         /// </summary>
         public void DeleteVisit(VisitData PV)
         {
@@ -279,6 +287,7 @@ namespace CALTENIA.DataLogic
 
             try
             {
+                dbCon.BeginTransaction();
                 //Delete From VisitDetail
                 strQuery = "Delete from VisitDetail ";
                 strQuery = strQuery + "Where VisitNumber = '" + PV.VisitNumber.ToString() + "' ";
@@ -298,10 +307,12 @@ namespace CALTENIA.DataLogic
                 strQuery = "Delete from VisitAdditionalInfo  ";
                 strQuery = strQuery + "Where VisitID = '" + PV.VisitNumber.ToString() + "' ";
                 rValue = dbCon.ExecuteNonQuery(strQuery);
+                dbCon.CommitTransaction();
             }
             catch (Exception Ex)
             {
-                throw new Exception(Ex.InnerException.ToString(), Ex);
+                dbCon.RollbackTransaction();
+                throw new Exception((Ex.InnerException ?? Ex).ToString(), Ex);
             }
         }
         #endregion
