@@ -138,9 +138,19 @@ namespace CALTENIA.Tests
                 Click(form, "btnAddressOK_Click");
                 Assert.Equal(new object[] { "O", "Toronto" }, new[] { addresses.Rows[0]["AddressType"], addresses.Rows[0]["City"] });
 
-                Click(form, "menuItemAddresDelete_Click");
+                Click(form, "menuItemAddresNew_Click");
+                Field<ComboBox>(form, "cboAddressType").SelectedValue = "T";
+                Field<TextBox>(form, "txtStreet1").Text = "2 Elm St";
+                Field<TextBox>(form, "txtZip").Text = "K1A";
                 Click(form, "btnAddressOK_Click");
-                Assert.Equal(0, addresses.Rows.Count);
+                Field<TabControl>(form, "tabControl").SelectedTab = Field<TabPage>(form, "tabAddress");
+                DataGrid addressGrid = Field<DataGrid>(form, "dgAddress");
+                addressGrid.CurrentRowIndex = 0;
+                Click(form, "menuItemAddresDelete_Click");
+                // The row that Delete loaded goes, even with another row current by OK.
+                addressGrid.CurrentRowIndex = 1;
+                Click(form, "btnAddressOK_Click");
+                Assert.Equal("2 Elm St", addresses.Rows.Cast<DataRow>().Single()["Street1"]);
 
                 DataTable ids = (DataTable)Field<DataGrid>(form, "dgOtherIDs").DataSource;
                 Click(form, "menuItemIDsNew_Click");
@@ -184,10 +194,19 @@ namespace CALTENIA.Tests
             Assert.Equal(new object[] { "call back", "/docs/voice.wav" }, dictations.Rows[0].ItemArray.Skip(1));
             Assert.Equal(new object[] { "x-ray", "/docs/xray.jpg" }, documents.Rows[0].ItemArray.Skip(1));
 
+            Click(form, "menuItemPresNew_Click");
+            Field<TextBox>(form, "txtPrescriptionImage").Text = "/docs/rx2.png";
+            Field<TextBox>(form, "txtPrescriptionNote").Text = "weekly";
+            Click(form, "btnPrescriptionOK_Click");
+            Field<TabControl>(form, "tabControl").SelectedTab = Field<TabPage>(form, "tabPrescription");
+            DataGrid prescriptionGrid = Field<DataGrid>(form, "dgPrescription");
+            prescriptionGrid.CurrentRowIndex = 0;
             Click(form, "menuItemPresEdit_Click");
+            // The row that Edit loaded changes, even with another row current by OK.
+            prescriptionGrid.CurrentRowIndex = 1;
             Field<TextBox>(form, "txtPrescriptionNote").Text = "twice a day";
             Click(form, "btnPrescriptionOK_Click");
-            Assert.Equal("twice a day", prescriptions.Rows[0][1]);
+            Assert.Equal(new object[] { "twice a day", "weekly" }, prescriptions.Rows.Cast<DataRow>().Select(r => r[1]));
             Click(form, "menuItemDrDelete_Click");
             Click(form, "btnDictationVoice_Click");
             Assert.Equal(0, dictations.Rows.Count);

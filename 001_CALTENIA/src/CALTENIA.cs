@@ -47,9 +47,9 @@ namespace CALTENIA
 
 		private void menuItemHome_Click(object sender, System.EventArgs e)
 		{
-			// Hides this list rather than closing it and opens a new home form each time. The home
-			// form passed to Application.Run stays a separate instance.
-			this.Hide();
+			// Closes this list and opens a new home form each time. The home form passed to
+			// Application.Run stays a separate instance.
+			this.Close();
 			CALTENIA caltenia = new CALTENIA();
 			caltenia.Show();
 		}

@@ -97,6 +97,9 @@ namespace CALTENIA
 		/// </summary>
 		int addressAction = -1;
 		int otherIDsAction = -1;
+		// The rows that Edit or Delete loaded, so OK changes or removes that row and not the current one.
+		int addressIndex = -1;
+		int otherIDsIndex = -1;
 		
 		CommonDataLogic comDataLogic = new CommonDataLogic();
 
@@ -922,9 +925,8 @@ namespace CALTENIA
 		{
 			try
 			{
-				// This form is only hidden, not closed, and a new main form is created on each
-				// Home click.
-				this.Hide();
+				// This form is closed, and a new main form is created on each Home click.
+				this.Close();
 				CALTENIA frmMain = new CALTENIA();
 				frmMain.Show();
 			}
@@ -1123,9 +1125,9 @@ namespace CALTENIA
 
 					if(addressAction == Constants.ACTION_EDIT) //Update
 					{
-						// The grid's current row index is used straight as a DataTable row index.
+						// The grid row index that Edit loaded is used straight as a DataTable row index.
 						// This relies on the grid showing the rows in table order.
-						int rowIndex = this.dgAddress.CurrentRowIndex;
+						int rowIndex = addressIndex;
 						DataRow dr = (DataRow)dtAddr.Rows[rowIndex];
 
 						dr[0] = txtPatientID.Text;
@@ -1145,7 +1147,7 @@ namespace CALTENIA
 				
 					if(addressAction == Constants.ACTION_DELETE) //Delete
 					{
-						int rowIndex = this.dgAddress.CurrentRowIndex;
+						int rowIndex = addressIndex;
 						dtAddr.Rows.RemoveAt(rowIndex);
 
 						dgAddress.DataSource = dtAddr;
@@ -1188,7 +1190,7 @@ namespace CALTENIA
 			{
 				addressAction = Constants.ACTION_EDIT;
 
-				int rowIndex = this.dgAddress.CurrentRowIndex;
+				int rowIndex = addressIndex = this.dgAddress.CurrentRowIndex;
 				DataTable dt = (DataTable) dgAddress.DataSource;
 				DataRow dr = (DataRow)dt.Rows[rowIndex];
 
@@ -1213,7 +1215,7 @@ namespace CALTENIA
 			{
 				addressAction = Constants.ACTION_DELETE;
 
-				int rowIndex = this.dgAddress.CurrentRowIndex;
+				int rowIndex = addressIndex = this.dgAddress.CurrentRowIndex;
 				DataTable dt = (DataTable) dgAddress.DataSource;
 				DataRow dr = (DataRow)dt.Rows[rowIndex];
 
@@ -1252,7 +1254,7 @@ namespace CALTENIA
 
 					if(otherIDsAction == Constants.ACTION_EDIT) //Update
 					{
-						int rowIndex = this.dgOtherIDs.CurrentRowIndex;
+						int rowIndex = otherIDsIndex;
 						DataRow dr = (DataRow)dtOtherIDs.Rows[rowIndex];
 
 						dr[0] = txtHospitalName.Text;
@@ -1261,7 +1263,7 @@ namespace CALTENIA
 				
 					if(otherIDsAction == Constants.ACTION_DELETE) //Delete
 					{
-						int rowIndex = this.dgOtherIDs.CurrentRowIndex;
+						int rowIndex = otherIDsIndex;
 						dtOtherIDs.Rows.RemoveAt(rowIndex);
 					}
 					
@@ -1301,7 +1303,7 @@ namespace CALTENIA
 			{
 				otherIDsAction = Constants.ACTION_EDIT;
 
-				int rowIndex = this.dgOtherIDs.CurrentRowIndex;
+				int rowIndex = otherIDsIndex = this.dgOtherIDs.CurrentRowIndex;
 				DataTable dt = (DataTable) dgOtherIDs.DataSource;
 				DataRow dr = (DataRow)dt.Rows[rowIndex];
 
@@ -1323,7 +1325,7 @@ namespace CALTENIA
 			{
 				otherIDsAction = Constants.ACTION_DELETE;
 
-				int rowIndex = this.dgOtherIDs.CurrentRowIndex;
+				int rowIndex = otherIDsIndex = this.dgOtherIDs.CurrentRowIndex;
 				DataTable dt = (DataTable) dgOtherIDs.DataSource;
 				DataRow dr = (DataRow)dt.Rows[rowIndex];
 

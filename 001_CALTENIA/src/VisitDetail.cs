@@ -82,6 +82,10 @@ namespace CALTENIA
 		int prescriptionAction = -1;
 		int drVoiceAction = -1;
 		int additionalDetailAction = -1;
+		// The rows that Edit or Delete loaded, so OK changes or removes that row and not the current one.
+		int prescriptionIndex = -1;
+		int drVoiceIndex = -1;
+		int additionalDetailIndex = -1;
 
 		CommonDataLogic commonLogic = new CommonDataLogic();
 
@@ -1168,10 +1172,8 @@ namespace CALTENIA
 			try
 			{
 				prescriptionAction = Constants.ACTION_EDIT;
-				// The row is looked up again by CurrentRowIndex when OK is pressed. The row
-				// changed or removed is the one current at that moment, not necessarily the one
-				// loaded here.
-				int index = dgPrescription.CurrentRowIndex;
+				// OK changes this row, even if another row is current by then.
+				int index = prescriptionIndex = dgPrescription.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgPrescription.DataSource;
 				DataRow dr = dataSource.Rows[index];
 				LoadPrescriptionTabValue(dr);
@@ -1190,7 +1192,7 @@ namespace CALTENIA
 			try
 			{
 				prescriptionAction = Constants.ACTION_DELETE;
-				int index = dgPrescription.CurrentRowIndex;
+				int index = prescriptionIndex = dgPrescription.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgPrescription.DataSource;
 				DataRow dr = dataSource.Rows[index];
 				LoadPrescriptionTabValue(dr);
@@ -1227,14 +1229,14 @@ namespace CALTENIA
 					}
 					if(prescriptionAction==Constants.ACTION_EDIT)
 					{
-						int index = dgPrescription.CurrentRowIndex;
+						int index = prescriptionIndex;
 						DataRow dr = dataSource.Rows[index];
 						dr[2] = txtPrescriptionImage.Text;
 						dr[1] = txtPrescriptionNote.Text;
 					}
 					if(prescriptionAction==Constants.ACTION_DELETE)
 					{
-						int index = dgPrescription.CurrentRowIndex;
+						int index = prescriptionIndex;
 						// RemoveAt drops the row from the table outright, so the save loops never
 						// see it.
 						dataSource.Rows.RemoveAt(index);
@@ -1283,7 +1285,7 @@ namespace CALTENIA
 			try
 			{
 				drVoiceAction = Constants.ACTION_EDIT;
-				int index = dgDrVoice.CurrentRowIndex;
+				int index = drVoiceIndex = dgDrVoice.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgDrVoice.DataSource;
 				DataRow dr = dataSource.Rows[index];
 				LoadDrVoiceTabValue(dr);
@@ -1302,7 +1304,7 @@ namespace CALTENIA
 			try
 			{
 				drVoiceAction = Constants.ACTION_DELETE;
-				int index = dgDrVoice.CurrentRowIndex;
+				int index = drVoiceIndex = dgDrVoice.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgDrVoice.DataSource;
 				DataRow dr = dataSource.Rows[index];
 				LoadDrVoiceTabValue(dr);
@@ -1336,14 +1338,14 @@ namespace CALTENIA
 					}
 					if(drVoiceAction==Constants.ACTION_EDIT)
 					{
-						int index = dgDrVoice.CurrentRowIndex;
+						int index = drVoiceIndex;
 						DataRow dr = dataSource.Rows[index];
 						dr["DoctorVoiceComment"] = txtDictation.Text;
 						dr["Note"] = txtDrVoiceNote.Text;
 					}
 					if(drVoiceAction==Constants.ACTION_DELETE)
 					{
-						int index = dgDrVoice.CurrentRowIndex;
+						int index = drVoiceIndex;
 						dataSource.Rows.RemoveAt(index);
 					}
 					dgDrVoice.DataSource = dataSource;
@@ -1393,7 +1395,7 @@ namespace CALTENIA
 			try
 			{
 				additionalDetailAction = Constants.ACTION_EDIT;
-				int index = dgAdditionalInfo.CurrentRowIndex;
+				int index = additionalDetailIndex = dgAdditionalInfo.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgAdditionalInfo.DataSource;
 				DataRow dr = dataSource.Rows[index];
 				LoadAdditionalTabValue(dr);
@@ -1412,7 +1414,7 @@ namespace CALTENIA
 			try
 			{
 				additionalDetailAction = Constants.ACTION_DELETE;
-				int index = dgAdditionalInfo.CurrentRowIndex;
+				int index = additionalDetailIndex = dgAdditionalInfo.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgAdditionalInfo.DataSource;
 				DataRow dr = dataSource.Rows[index];
 				LoadAdditionalTabValue(dr);
@@ -1443,14 +1445,14 @@ namespace CALTENIA
 					}
 					if(additionalDetailAction==Constants.ACTION_EDIT)
 					{
-						int index = dgAdditionalInfo.CurrentRowIndex;
+						int index = additionalDetailIndex;
 						DataRow dr = dataSource.Rows[index];
 						dr["AdditionalInformationDocument"] = txtAdditionalImage.Text;
 						dr["Note"] = txtAdditionalImageNote.Text;
 					}
 					if(additionalDetailAction==Constants.ACTION_DELETE)
 					{
-						int index = dgAdditionalInfo.CurrentRowIndex;
+						int index = additionalDetailIndex;
 						dataSource.Rows.RemoveAt(index);
 					}
 					dgAdditionalInfo.DataSource = dataSource;

@@ -269,8 +269,8 @@ namespace CALTENIA
         {
             try
             {
-                // This form is hidden, not closed, before a new CALTENIA form is shown.
-                Hide();
+                // This form is closed before a new CALTENIA form is shown.
+                Close();
                 CALTENIA visitForm = new CALTENIA();
                 visitForm.Show();
             }
