@@ -20,6 +20,6 @@ if ! "$bin/pg_isready" -q; then
 fi
 if [ -z "$("$bin/psql" -d postgres -tAc "select 1 from pg_database where datname = 'CALTENIAData'")" ]; then
 	"$bin/createdb" CALTENIAData
-	"$bin/psql" -q -v ON_ERROR_STOP=1 -d CALTENIAData -f "$here/../002_CALTENIADataAccess/CALTENIAData.sql"
+	"$bin/psql" -q -v ON_ERROR_STOP=1 -d CALTENIAData -f "$here/../CALTENIA.DataAccess/CALTENIAData.sql"
 fi
 if [ $# -gt 0 ]; then exec "$@"; fi

@@ -1,5 +1,5 @@
 -- The schema of CALTENIAData: each table's columns in the order its "Insert into X Values(...)"
--- in 003_CALTENIADataLogic gives them, and the code lists the forms load. Text is citext, so that
+-- in CALTENIA.DataLogic gives them, and the code lists the forms load. Text is citext, so that
 -- comparisons and like ignore case as SQL Server Compact's do.
 CREATE EXTENSION IF NOT EXISTS citext;
 CREATE TABLE MasterCodes (CodeGroup citext, Code citext, Description citext);
