@@ -71,10 +71,10 @@ namespace CALTENIA.DataAccess
                 //connect to the database
                 Connect();
                 //setup a data adpater
-                using (SqlCeDataAdapter cmd = new SqlCeDataAdapter(sSql, conn))
+                using (SqlCeDataAdapter adapter = new SqlCeDataAdapter(sSql, conn))
                 {
                     //fill the dataset
-                    cmd.Fill(ds);
+                    adapter.Fill(ds);
                 }
                 //check if data is there
                 if (ds.Tables.Count > 0)

@@ -301,10 +301,10 @@ namespace CALTENIA
 	public class CALTENIA : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.MainMenu mainMenu;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem menuItemMenu;
 		private System.Windows.Forms.MenuItem menuPersonalDetail;
 		private System.Windows.Forms.MenuItem menuVisitDetail;
-		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem menuItemReports;
 		private System.Windows.Forms.MenuItem menuVisitHistory;
 		private System.Windows.Forms.Label lblProductName;
 		private System.Windows.Forms.Label lblRights;
@@ -404,10 +404,10 @@ namespace CALTENIA
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CALTENIA));
 			this.mainMenu = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItemMenu = new System.Windows.Forms.MenuItem();
 			this.menuPersonalDetail = new System.Windows.Forms.MenuItem();
 			this.menuVisitDetail = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuItemReports = new System.Windows.Forms.MenuItem();
 			this.menuVisitHistory = new System.Windows.Forms.MenuItem();
 			this.menuItemExit = new System.Windows.Forms.MenuItem();
 			this.lblProductName = new System.Windows.Forms.Label();
@@ -418,15 +418,15 @@ namespace CALTENIA
 			// 
 			// mainMenu
 			// 
-			this.mainMenu.MenuItems.Add(this.menuItem1);
+			this.mainMenu.MenuItems.Add(this.menuItemMenu);
 			this.mainMenu.MenuItems.Add(this.menuItemExit);
 			// 
-			// menuItem1
+			// menuItemMenu
 			// 
-			this.menuItem1.MenuItems.Add(this.menuPersonalDetail);
-			this.menuItem1.MenuItems.Add(this.menuVisitDetail);
-			this.menuItem1.MenuItems.Add(this.menuItem4);
-			this.menuItem1.Text = "Menu";
+			this.menuItemMenu.MenuItems.Add(this.menuPersonalDetail);
+			this.menuItemMenu.MenuItems.Add(this.menuVisitDetail);
+			this.menuItemMenu.MenuItems.Add(this.menuItemReports);
+			this.menuItemMenu.Text = "Menu";
 			// 
 			// menuPersonalDetail
 			// 
@@ -438,10 +438,10 @@ namespace CALTENIA
 			this.menuVisitDetail.Text = "Visit Detail";
 			this.menuVisitDetail.Click += new System.EventHandler(this.menuVisitDetail_Click);
 			// 
-			// menuItem4
+			// menuItemReports
 			// 
-			this.menuItem4.MenuItems.Add(this.menuVisitHistory);
-			this.menuItem4.Text = "Reports";
+			this.menuItemReports.MenuItems.Add(this.menuVisitHistory);
+			this.menuItemReports.Text = "Reports";
 			// 
 			// menuVisitHistory
 			// 

@@ -69,7 +69,7 @@ namespace CALTENIA
 		private System.Windows.Forms.TextBox txtPrimaryLanguage;
 		private System.Windows.Forms.TextBox txtAlias;
 		private System.Windows.Forms.TextBox txtMothersName;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem menuItemAction;
 		private System.Windows.Forms.MenuItem menuItemUpdate;
 		private System.Windows.Forms.MenuItem menuItemClose;
 		private System.Windows.Forms.MenuItem menuItemHome;
@@ -86,7 +86,7 @@ namespace CALTENIA
 		private System.Windows.Forms.TextBox txtPatientID;
 		private System.Windows.Forms.Label lblID;
 		private System.Windows.Forms.DataGrid dgAddress;
-		private System.Windows.Forms.DateTimePicker txtDOB;
+		private System.Windows.Forms.DateTimePicker dtpDOB;
 
 		#endregion
 		private System.ComponentModel.IContainer components = null;
@@ -129,13 +129,13 @@ namespace CALTENIA
 		private void InitializeComponent()
 		{
 			this.mainMenu = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItemAction = new System.Windows.Forms.MenuItem();
 			this.menuItemUpdate = new System.Windows.Forms.MenuItem();
 			this.menuItemClose = new System.Windows.Forms.MenuItem();
 			this.menuItemHome = new System.Windows.Forms.MenuItem();
 			this.tabControl = new System.Windows.Forms.TabControl();
 			this.tabPersonal = new System.Windows.Forms.TabPage();
-			this.txtDOB = new System.Windows.Forms.DateTimePicker();
+			this.dtpDOB = new System.Windows.Forms.DateTimePicker();
 			this.txtPatientID = new System.Windows.Forms.TextBox();
 			this.lblID = new System.Windows.Forms.Label();
 			this.txtBloodGroup = new System.Windows.Forms.TextBox();
@@ -207,14 +207,14 @@ namespace CALTENIA
 			// 
 			// mainMenu
 			// 
-			this.mainMenu.MenuItems.Add(this.menuItem1);
+			this.mainMenu.MenuItems.Add(this.menuItemAction);
 			this.mainMenu.MenuItems.Add(this.menuItemHome);
 			// 
-			// menuItem1
+			// menuItemAction
 			// 
-			this.menuItem1.MenuItems.Add(this.menuItemUpdate);
-			this.menuItem1.MenuItems.Add(this.menuItemClose);
-			this.menuItem1.Text = "Action";
+			this.menuItemAction.MenuItems.Add(this.menuItemUpdate);
+			this.menuItemAction.MenuItems.Add(this.menuItemClose);
+			this.menuItemAction.Text = "Action";
 			// 
 			// menuItemUpdate
 			// 
@@ -246,7 +246,7 @@ namespace CALTENIA
 			// 
 			// tabPersonal
 			// 
-			this.tabPersonal.Controls.Add(this.txtDOB);
+			this.tabPersonal.Controls.Add(this.dtpDOB);
 			this.tabPersonal.Controls.Add(this.txtPatientID);
 			this.tabPersonal.Controls.Add(this.lblID);
 			this.tabPersonal.Controls.Add(this.txtBloodGroup);
@@ -271,17 +271,17 @@ namespace CALTENIA
 			this.tabPersonal.Size = new System.Drawing.Size(240, 245);
 			this.tabPersonal.Text = "About Me";
 			// 
-			// txtDOB
+			// dtpDOB
 			// 
-			this.txtDOB.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.dtpDOB.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.txtDOB.CustomFormat = "dd-MMM-yyyy";
-			this.txtDOB.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-			this.txtDOB.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-			this.txtDOB.Location = new System.Drawing.Point(82, 46);
-			this.txtDOB.Name = "txtDOB";
-			this.txtDOB.Size = new System.Drawing.Size(151, 20);
-			this.txtDOB.TabIndex = 2;
+			this.dtpDOB.CustomFormat = "dd-MMM-yyyy";
+			this.dtpDOB.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
+			this.dtpDOB.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.dtpDOB.Location = new System.Drawing.Point(82, 46);
+			this.dtpDOB.Name = "dtpDOB";
+			this.dtpDOB.Size = new System.Drawing.Size(151, 20);
+			this.dtpDOB.TabIndex = 2;
 			// 
 			// txtPatientID
 			// 
@@ -954,7 +954,7 @@ namespace CALTENIA
 					// Personal Tab Start here
 					detail.PatientID = txtPatientID.Text;
 					detail.Name = txtName.Text;
-					detail.DOB = txtDOB.Value;
+					detail.DOB = dtpDOB.Value;
 					// Column 0 of the bound master row is the code. That code is stored, not the
 					// text shown in the combo.
 					detail.Gender = ((DataRowView)cboGender.SelectedItem).Row.ItemArray[0].ToString();
@@ -1393,7 +1393,7 @@ namespace CALTENIA
 				txtName.Text = detail.Name;
 				// Formatting as dd-MMM-yyyy and parsing again drops the time of day. Only the date
 				// part reaches the picker.
-				txtDOB.Value = DateTime.Parse(detail.DOB.ToString("dd-MMM-yyyy"));
+				dtpDOB.Value = DateTime.Parse(detail.DOB.ToString("dd-MMM-yyyy"));
 				// Combos are set by their display text, so the stored code is first turned into
 				// its description.
 				cboGender.Text = comDataLogic.GetDescriptionForCode("GENDER",detail.Gender);
@@ -1434,10 +1434,10 @@ namespace CALTENIA
 				return false;
 			}
 
-			if(txtDOB.Value > DateTime.Now)
+			if(dtpDOB.Value > DateTime.Now)
 			{
 				MessageBox.Show("Date of Birth can't be future date.",Constants.MessageBoxCaption,MessageBoxButtons.OK,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);
-				txtDOB.Focus();
+				dtpDOB.Focus();
 				return false;
 			}
 
@@ -1508,8 +1508,8 @@ namespace CALTENIA
 		private bool ValidateAddressTab()
 		{
 			// Index 0 is the placeholder row, so a real address type must be chosen.
-			int flag = cboAddressType.SelectedIndex;
-			if(Convert.ToInt32(flag).Equals(0))
+			int index = cboAddressType.SelectedIndex;
+			if(Convert.ToInt32(index).Equals(0))
 			{
 				MessageBox.Show("Please Choose an valid address Type.",Constants.MessageBoxCaption);
 				tabAddress.Show();

@@ -7,7 +7,7 @@ namespace CALTENIA
 {
     public class ReportViewer : Form
     {
-        private System.Windows.Forms.MainMenu mainMenu1;
+        private System.Windows.Forms.MainMenu mainMenu;
         private System.Windows.Forms.WebBrowser reportBrowser;
 
         private System.ComponentModel.IContainer components = null;
@@ -32,7 +32,7 @@ namespace CALTENIA
 
         private void InitializeComponent()
         {
-            this.mainMenu1 = new System.Windows.Forms.MainMenu();
+            this.mainMenu = new System.Windows.Forms.MainMenu();
             this.reportBrowser = new System.Windows.Forms.WebBrowser();
             this.SuspendLayout();
             // 
@@ -51,7 +51,7 @@ namespace CALTENIA
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.Controls.Add(this.reportBrowser);
-            this.Menu = this.mainMenu1;
+            this.Menu = this.mainMenu;
             this.Name = "ReportViewer";
             this.Text = "Report Viewer";
             this.Load += new System.EventHandler(this.ReportViewer_Load);

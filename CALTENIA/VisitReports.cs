@@ -19,7 +19,7 @@ namespace CALTENIA
     public class VisitReports : System.Windows.Forms.Form
     {
         private System.Windows.Forms.MainMenu mainMenu;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem menuItemAction;
         private System.Windows.Forms.MenuItem menuItemShow;
         private System.Windows.Forms.MenuItem menuItemClose;
         private System.Windows.Forms.MenuItem menuItemHome;
@@ -54,7 +54,7 @@ namespace CALTENIA
         private void InitializeComponent()
         {
             this.mainMenu = new System.Windows.Forms.MainMenu();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.menuItemAction = new System.Windows.Forms.MenuItem();
             this.menuItemShow = new System.Windows.Forms.MenuItem();
             this.menuItemClose = new System.Windows.Forms.MenuItem();
             this.menuItemHome = new System.Windows.Forms.MenuItem();
@@ -74,14 +74,14 @@ namespace CALTENIA
             // 
             // mainMenu
             // 
-            this.mainMenu.MenuItems.Add(this.menuItem1);
+            this.mainMenu.MenuItems.Add(this.menuItemAction);
             this.mainMenu.MenuItems.Add(this.menuItemHome);
             // 
-            // menuItem1
+            // menuItemAction
             // 
-            this.menuItem1.MenuItems.Add(this.menuItemShow);
-            this.menuItem1.MenuItems.Add(this.menuItemClose);
-            this.menuItem1.Text = "Action";
+            this.menuItemAction.MenuItems.Add(this.menuItemShow);
+            this.menuItemAction.MenuItems.Add(this.menuItemClose);
+            this.menuItemAction.Text = "Action";
             // 
             // menuItemShow
             // 
@@ -242,13 +242,13 @@ namespace CALTENIA
         {
             try
             {
-                CommonDataLogic dlLogin = new CommonDataLogic();
+                CommonDataLogic dlCommon = new CommonDataLogic();
 
                 // Checking both boxes raises CheckStateChanged, which enables both pickers, so the
                 // form opens with a full date range filter on.
                 chkFromDate.Checked = true;
                 chkToDate.Checked = true;
-                DataTable dtVisitType = dlLogin.GetMasterTable("VISITTYP");
+                DataTable dtVisitType = dlCommon.GetMasterTable("VISITTYP");
                 cboVisitType.DataSource = dtVisitType;
                 // Column 0 is the value and column 1 the shown text; menuItemShow_Click reads
                 // column 0 straight from the selected row.
@@ -271,8 +271,8 @@ namespace CALTENIA
             {
                 // This form is closed before a new CALTENIA form is shown.
                 Close();
-                CALTENIA visitForm = new CALTENIA();
-                visitForm.Show();
+                CALTENIA frmMain = new CALTENIA();
+                frmMain.Show();
             }
             catch (Exception ex)
             {

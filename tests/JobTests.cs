@@ -60,7 +60,7 @@ namespace CALTENIA.Tests
                 form.Show();
                 Assert.Equal("P1", Field<TextBox>(form, "txtPatientID").Text);
                 Assert.Equal("Ann Lee", Field<TextBox>(form, "txtName").Text);
-                Assert.Equal(new DateTime(1980, 5, 17), Field<DateTimePicker>(form, "txtDOB").Value);
+                Assert.Equal(new DateTime(1980, 5, 17), Field<DateTimePicker>(form, "dtpDOB").Value);
                 Assert.Equal("F", Field<ComboBox>(form, "cboGender").SelectedValue);
                 Assert.Equal("S", Field<ComboBox>(form, "cboMartialStatus").SelectedValue);
                 Assert.Equal("CA", Field<ComboBox>(form, "cboNationality").SelectedValue);
