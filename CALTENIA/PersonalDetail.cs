@@ -1127,8 +1127,7 @@ namespace CALTENIA
 					{
 						// The grid row index that Edit loaded is used straight as a DataTable row index.
 						// This relies on the grid showing the rows in table order.
-						int rowIndex = addressIndex;
-						DataRow dr = (DataRow)dtAddr.Rows[rowIndex];
+						DataRow dr = dtAddr.Rows[addressIndex];
 
 						dr[0] = txtPatientID.Text;
 						dr[1] = ((DataRowView)cboAddressType.SelectedItem).Row.ItemArray[0].ToString();
@@ -1147,8 +1146,7 @@ namespace CALTENIA
 				
 					if(addressAction == Constants.ACTION_DELETE) //Delete
 					{
-						int rowIndex = addressIndex;
-						dtAddr.Rows.RemoveAt(rowIndex);
+						dtAddr.Rows.RemoveAt(addressIndex);
 
 						dgAddress.DataSource = dtAddr;
 					}
@@ -1190,9 +1188,9 @@ namespace CALTENIA
 			{
 				addressAction = Constants.ACTION_EDIT;
 
-				int rowIndex = addressIndex = this.dgAddress.CurrentRowIndex;
+				addressIndex = this.dgAddress.CurrentRowIndex;
 				DataTable dt = (DataTable) dgAddress.DataSource;
-				DataRow dr = (DataRow)dt.Rows[rowIndex];
+				DataRow dr = dt.Rows[addressIndex];
 
 				LoadAddressTabValue(dr);
 				btnAddressOK.Text = "Update";
@@ -1215,9 +1213,9 @@ namespace CALTENIA
 			{
 				addressAction = Constants.ACTION_DELETE;
 
-				int rowIndex = addressIndex = this.dgAddress.CurrentRowIndex;
+				addressIndex = this.dgAddress.CurrentRowIndex;
 				DataTable dt = (DataTable) dgAddress.DataSource;
-				DataRow dr = (DataRow)dt.Rows[rowIndex];
+				DataRow dr = dt.Rows[addressIndex];
 
 				LoadAddressTabValue(dr);
 
@@ -1254,8 +1252,7 @@ namespace CALTENIA
 
 					if(otherIDsAction == Constants.ACTION_EDIT) //Update
 					{
-						int rowIndex = otherIDsIndex;
-						DataRow dr = (DataRow)dtOtherIDs.Rows[rowIndex];
+						DataRow dr = dtOtherIDs.Rows[otherIDsIndex];
 
 						dr[0] = txtHospitalName.Text;
 						dr[1] = txtHospitalID.Text;
@@ -1263,8 +1260,7 @@ namespace CALTENIA
 				
 					if(otherIDsAction == Constants.ACTION_DELETE) //Delete
 					{
-						int rowIndex = otherIDsIndex;
-						dtOtherIDs.Rows.RemoveAt(rowIndex);
+						dtOtherIDs.Rows.RemoveAt(otherIDsIndex);
 					}
 					
 					dgOtherIDs.DataSource = dtOtherIDs;
@@ -1303,9 +1299,9 @@ namespace CALTENIA
 			{
 				otherIDsAction = Constants.ACTION_EDIT;
 
-				int rowIndex = otherIDsIndex = this.dgOtherIDs.CurrentRowIndex;
+				otherIDsIndex = this.dgOtherIDs.CurrentRowIndex;
 				DataTable dt = (DataTable) dgOtherIDs.DataSource;
-				DataRow dr = (DataRow)dt.Rows[rowIndex];
+				DataRow dr = dt.Rows[otherIDsIndex];
 
 				LoadOtherIDsTabValue(dr);
 
@@ -1325,9 +1321,9 @@ namespace CALTENIA
 			{
 				otherIDsAction = Constants.ACTION_DELETE;
 
-				int rowIndex = otherIDsIndex = this.dgOtherIDs.CurrentRowIndex;
+				otherIDsIndex = this.dgOtherIDs.CurrentRowIndex;
 				DataTable dt = (DataTable) dgOtherIDs.DataSource;
-				DataRow dr = (DataRow)dt.Rows[rowIndex];
+				DataRow dr = dt.Rows[otherIDsIndex];
 
 				LoadOtherIDsTabValue(dr);
 				EnableOtherIDsTab(false);
@@ -1443,7 +1439,7 @@ namespace CALTENIA
 
 			// Only Gender must be chosen. Marital status and nationality may stay on item 0 and
 			// are saved with that row's code.
-			if(Convert.ToInt32(cboGender.SelectedIndex).Equals(0))
+			if(cboGender.SelectedIndex.Equals(0))
 			{
 				MessageBox.Show("Please Choose a Gender from the list.",Constants.MessageBoxCaption,MessageBoxButtons.OK,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);
 				cboGender.Focus();
@@ -1508,8 +1504,7 @@ namespace CALTENIA
 		private bool ValidateAddressTab()
 		{
 			// Index 0 is the placeholder row, so a real address type must be chosen.
-			int index = cboAddressType.SelectedIndex;
-			if(Convert.ToInt32(index).Equals(0))
+			if(cboAddressType.SelectedIndex.Equals(0))
 			{
 				MessageBox.Show("Please Choose an valid address Type.",Constants.MessageBoxCaption);
 				tabAddress.Show();

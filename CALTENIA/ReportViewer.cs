@@ -63,9 +63,7 @@ namespace CALTENIA
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            string path1 = "file://" + this.reportFile;
-            Uri uri = new Uri(path1);
-            this.reportBrowser.Url = uri;
+            this.reportBrowser.Url = new Uri("file://" + this.reportFile);
 
             Cursor.Current = Cursors.Default;
         }

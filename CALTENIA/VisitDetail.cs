@@ -1173,9 +1173,9 @@ namespace CALTENIA
 			{
 				prescriptionAction = Constants.ACTION_EDIT;
 				// OK changes this row, even if another row is current by then.
-				int index = prescriptionIndex = dgPrescription.CurrentRowIndex;
+				prescriptionIndex = dgPrescription.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgPrescription.DataSource;
-				DataRow dr = dataSource.Rows[index];
+				DataRow dr = dataSource.Rows[prescriptionIndex];
 				LoadPrescriptionTabValue(dr);
 				EnablePrescriptionTab(true);
 				btnBrowsePrescription.Focus();
@@ -1192,9 +1192,9 @@ namespace CALTENIA
 			try
 			{
 				prescriptionAction = Constants.ACTION_DELETE;
-				int index = prescriptionIndex = dgPrescription.CurrentRowIndex;
+				prescriptionIndex = dgPrescription.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgPrescription.DataSource;
-				DataRow dr = dataSource.Rows[index];
+				DataRow dr = dataSource.Rows[prescriptionIndex];
 				LoadPrescriptionTabValue(dr);
 				// Note and Browse stay locked for a delete. Only the OK button is re-enabled, so
 				// the loaded row can be confirmed.
@@ -1229,17 +1229,15 @@ namespace CALTENIA
 					}
 					if(prescriptionAction==Constants.ACTION_EDIT)
 					{
-						int index = prescriptionIndex;
-						DataRow dr = dataSource.Rows[index];
+						DataRow dr = dataSource.Rows[prescriptionIndex];
 						dr[2] = txtPrescriptionImage.Text;
 						dr[1] = txtPrescriptionNote.Text;
 					}
 					if(prescriptionAction==Constants.ACTION_DELETE)
 					{
-						int index = prescriptionIndex;
 						// RemoveAt drops the row from the table outright, so the save loops never
 						// see it.
-						dataSource.Rows.RemoveAt(index);
+						dataSource.Rows.RemoveAt(prescriptionIndex);
 					}
 					// Afterwards the entry controls are emptied and locked again, so each change
 					// needs a fresh New, Edit or Delete from the context menu.
@@ -1285,9 +1283,9 @@ namespace CALTENIA
 			try
 			{
 				drVoiceAction = Constants.ACTION_EDIT;
-				int index = drVoiceIndex = dgDrVoice.CurrentRowIndex;
+				drVoiceIndex = dgDrVoice.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgDrVoice.DataSource;
-				DataRow dr = dataSource.Rows[index];
+				DataRow dr = dataSource.Rows[drVoiceIndex];
 				LoadDrVoiceTabValue(dr);
 				EnableDrVoiceTab(true);
 				btnDictationVoice.Text = "Update";
@@ -1304,9 +1302,9 @@ namespace CALTENIA
 			try
 			{
 				drVoiceAction = Constants.ACTION_DELETE;
-				int index = drVoiceIndex = dgDrVoice.CurrentRowIndex;
+				drVoiceIndex = dgDrVoice.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgDrVoice.DataSource;
-				DataRow dr = dataSource.Rows[index];
+				DataRow dr = dataSource.Rows[drVoiceIndex];
 				LoadDrVoiceTabValue(dr);
 				EnableDrVoiceTab(false);
 				btnDictationVoice.Text = "Delete";
@@ -1338,15 +1336,13 @@ namespace CALTENIA
 					}
 					if(drVoiceAction==Constants.ACTION_EDIT)
 					{
-						int index = drVoiceIndex;
-						DataRow dr = dataSource.Rows[index];
+						DataRow dr = dataSource.Rows[drVoiceIndex];
 						dr["DoctorVoiceComment"] = txtDictation.Text;
 						dr["Note"] = txtDrVoiceNote.Text;
 					}
 					if(drVoiceAction==Constants.ACTION_DELETE)
 					{
-						int index = drVoiceIndex;
-						dataSource.Rows.RemoveAt(index);
+						dataSource.Rows.RemoveAt(drVoiceIndex);
 					}
 					dgDrVoice.DataSource = dataSource;
 					ClearDrVoiceTab();
@@ -1395,9 +1391,9 @@ namespace CALTENIA
 			try
 			{
 				additionalDetailAction = Constants.ACTION_EDIT;
-				int index = additionalDetailIndex = dgAdditionalInfo.CurrentRowIndex;
+				additionalDetailIndex = dgAdditionalInfo.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgAdditionalInfo.DataSource;
-				DataRow dr = dataSource.Rows[index];
+				DataRow dr = dataSource.Rows[additionalDetailIndex];
 				LoadAdditionalTabValue(dr);
 				EnableAdditionalTab(true);
 				btnAdditionalImageOK.Text = "Update";
@@ -1414,9 +1410,9 @@ namespace CALTENIA
 			try
 			{
 				additionalDetailAction = Constants.ACTION_DELETE;
-				int index = additionalDetailIndex = dgAdditionalInfo.CurrentRowIndex;
+				additionalDetailIndex = dgAdditionalInfo.CurrentRowIndex;
 				DataTable dataSource = (DataTable)dgAdditionalInfo.DataSource;
-				DataRow dr = dataSource.Rows[index];
+				DataRow dr = dataSource.Rows[additionalDetailIndex];
 				LoadAdditionalTabValue(dr);
 				EnableAdditionalTab(false);
 				btnAdditionalImageOK.Text = "Delete";
@@ -1445,15 +1441,13 @@ namespace CALTENIA
 					}
 					if(additionalDetailAction==Constants.ACTION_EDIT)
 					{
-						int index = additionalDetailIndex;
-						DataRow dr = dataSource.Rows[index];
+						DataRow dr = dataSource.Rows[additionalDetailIndex];
 						dr["AdditionalInformationDocument"] = txtAdditionalImage.Text;
 						dr["Note"] = txtAdditionalImageNote.Text;
 					}
 					if(additionalDetailAction==Constants.ACTION_DELETE)
 					{
-						int index = additionalDetailIndex;
-						dataSource.Rows.RemoveAt(index);
+						dataSource.Rows.RemoveAt(additionalDetailIndex);
 					}
 					dgAdditionalInfo.DataSource = dataSource;
 					ClearAdditionalTab();
